@@ -31,7 +31,7 @@ namespace AxDWGTHUMBNAILLib
         private EventHandler DblClickHandler;
 
         public AxDwgThumbnail() 
-            : base(StringDecoder.DecodeBase64Unicode(""))
+            : base(StringDecoder.DecodeBase64Unicode("ewA0AGQAMwAxADgAYQAzADMALQA1AGEAOABlAC0AMQAxAGQAMAAtADgANwAzAGYALQAwADAAMAAwAGMAMAA2AGIANgBmADcANwB9AA=="))
         {
             SetAboutBoxDelegate(new AboutBoxDelegate(AboutBox));
         }
@@ -77,7 +77,7 @@ namespace AxDWGTHUMBNAILLib
             {
                 if (ocx == null)
                 {
-                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode(""), AxHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode("QgBvAHIAZABlAHIAUwB0AHkAbABlAA=="), AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return ocx.BorderStyle;
             }
@@ -86,7 +86,7 @@ namespace AxDWGTHUMBNAILLib
             {
                 if (ocx == null)
                 {
-                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode(""), AxHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode("QgBvAHIAZABlAHIAUwB0AHkAbABlAA=="), AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 ocx.BorderStyle=value;
             }
@@ -129,7 +129,7 @@ namespace AxDWGTHUMBNAILLib
             {
                 if (ocx == null)
                 {
-                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode(""), AxHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode("RAB3AGcARgBpAGwAZQBOAGEAbQBlAA=="), AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return ocx.DwgFileName;
             }
@@ -138,7 +138,7 @@ namespace AxDWGTHUMBNAILLib
             {
                 if (ocx == null)
                 {
-                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode(""), AxHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode("RAB3AGcARgBpAGwAZQBOAGEAbQBlAA=="), AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 ocx.DwgFileName=value;
             }
@@ -156,7 +156,7 @@ namespace AxDWGTHUMBNAILLib
             {
                 if (ocx == null)
                 {
-                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode(""), AxHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode("QgBpAHQAbQBhAHAAQgBhAGMAawBDAG8AbABvAHIA"), AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return AxHost.GetColorFromOleColor(ocx.BitmapBackColor);
             }
@@ -165,7 +165,7 @@ namespace AxDWGTHUMBNAILLib
             {
                 if (ocx == null)
                 {
-                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode(""), AxHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode("QgBpAHQAbQBhAHAAQgBhAGMAawBDAG8AbABvAHIA"), AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 ocx.BitmapBackColor=AxHost.GetOleColorFromColor(value);
             }
@@ -208,7 +208,7 @@ namespace AxDWGTHUMBNAILLib
             {
                 if (ocx == null)
                 {
-                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode(""), AxHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode("TgBvAE0AYQBnAG4AaQBmAHkA"), AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return ocx.NoMagnify;
             }
@@ -217,7 +217,7 @@ namespace AxDWGTHUMBNAILLib
             {
                 if (ocx == null)
                 {
-                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode(""), AxHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode("TgBvAE0AYQBnAG4AaQBmAHkA"), AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 ocx.NoMagnify=value;
             }
@@ -234,7 +234,7 @@ namespace AxDWGTHUMBNAILLib
             {
                 if (ocx == null)
                 {
-                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode(""), AxHost.ActiveXInvokeKind.PropertyGet);
+                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode("SABhAHMARgBvAGMAdQBzAFIAZQBjAHQA"), AxHost.ActiveXInvokeKind.PropertyGet);
                 }
                 return ocx.HasFocusRect;
             }
@@ -243,7 +243,7 @@ namespace AxDWGTHUMBNAILLib
             {
                 if (ocx == null)
                 {
-                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode(""), AxHost.ActiveXInvokeKind.PropertySet);
+                    throw new AxHost.InvalidActiveXStateException(StringDecoder.DecodeBase64Unicode("SABhAHMARgBvAGMAdQBzAFIAZQBjAHQA"), AxHost.ActiveXInvokeKind.PropertySet);
                 }
                 ocx.HasFocusRect=value;
             }

@@ -1,0 +1,11 @@
+using System.Runtime.InteropServices;
+
+#nullable disable
+namespace DWGTHUMBNAILLib
+{
+  /// <summary>
+  /// Handler of the control's Click event; the sink helper calls it with no arguments.
+  /// </summary>
+  [ComVisible(false)]
+  public delegate void _DDwgThumbnailEvents_ClickEventHandler();
+}
