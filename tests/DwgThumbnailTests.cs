@@ -60,6 +60,7 @@ public class DwgThumbnailTests
     var seen = "";
     _DDwgThumbnailEvents_ClickEventHandler click = () => seen += "C";
     _DDwgThumbnailEvents_DblClickEventHandler dblClick = () => seen += "D";
+    events.Click -= click; // before any handler is added: nothing to remove
     events.Click += click;
     events.DblClick += dblClick;
     Raise(thumbnail, ClickDispId);
