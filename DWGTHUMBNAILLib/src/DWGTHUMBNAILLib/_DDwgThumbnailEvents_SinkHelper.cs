@@ -23,8 +23,8 @@ namespace DWGTHUMBNAILLib
     internal _DDwgThumbnailEvents_SinkHelper()
     {
       this.m_dwCookie = 0;
-      this.m_ClickDelegate = (_DDwgThumbnailEvents_ClickEventHandler) null;
-      this.m_DblClickDelegate = (_DDwgThumbnailEvents_DblClickEventHandler) null;
+      this.m_ClickDelegate = null;
+      this.m_DblClickDelegate = null;
     }
 
     public void Click()

@@ -24,9 +24,9 @@ namespace DwgThumbnailEvents
           return;
         foreach (_DDwgThumbnailEvents_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
           this.m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
-        Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-        this.m_ConnectionPoint = (IConnectionPoint) null;
-        this.m_aEventSinkHelpers = (ArrayList) null;
+        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+        this.m_ConnectionPoint = null;
+        this.m_aEventSinkHelpers = null;
       }
       catch (Exception)
       {

@@ -27,31 +27,11 @@ namespace DwgThumbnailEvents
 
     private void Init()
     {
-      IConnectionPoint ppcp = (IConnectionPoint) null;
       // Interface ID of the event interface whose connection point is requested.
-      Guid guid = new Guid(new byte[16 /*0x10*/]
-      {
-        (byte) 146,
-        (byte) 162,
-        (byte) 7,
-        (byte) 99,
-        (byte) 184,
-        (byte) 103,
-        (byte) 208,
-        (byte) 17,
-        (byte) 135,
-        (byte) 68,
-        (byte) 0,
-        (byte) 0,
-        (byte) 192,
-        (byte) 107,
-        (byte) 111,
-        (byte) 119
-      });
+      Guid guid = typeof (_DDwgThumbnailEvents).GUID;
       // Init runs only while m_ConnectionPoint is null, so the point is looked up again after the
       // last handler is removed.
-      this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out ppcp);
-      this.m_ConnectionPoint = (IConnectionPoint) ppcp;
+      this.m_ConnectionPointContainer.FindConnectionPoint(ref guid, out this.m_ConnectionPoint);
       this.m_aEventSinkHelpers = new ArrayList();
     }
 
@@ -67,15 +47,13 @@ namespace DwgThumbnailEvents
           if (this.m_ConnectionPoint == null)
             this.Init();
           _DDwgThumbnailEvents_SinkHelper sinkHelper = new _DDwgThumbnailEvents_SinkHelper();
-          int cookie = 0;
           // Each handler gets its own sink and cookie; adding the same delegate twice advises
           // twice.
-          this.m_ConnectionPoint.Advise((object) sinkHelper, out cookie);
-          sinkHelper.m_dwCookie = cookie;
+          this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
           // The delegate is set after Advise, so a Click raised in between finds it null and is
           // dropped.
           sinkHelper.m_ClickDelegate = value;
-          this.m_aEventSinkHelpers.Add((object) sinkHelper);
+          this.m_aEventSinkHelpers.Add(sinkHelper);
         }
         finally
         {
@@ -92,32 +70,30 @@ namespace DwgThumbnailEvents
           if (this.m_aEventSinkHelpers == null)
             return;
           int count = this.m_aEventSinkHelpers.Count;
-          int index1 = 0;
+          int index = 0;
           if (0 >= count)
             return;
           do
           {
-            object obj1 = this.m_aEventSinkHelpers[index1];
-            _DDwgThumbnailEvents_SinkHelper eventsSinkHelper = (_DDwgThumbnailEvents_SinkHelper) obj1;
+            _DDwgThumbnailEvents_SinkHelper eventsSinkHelper = (_DDwgThumbnailEvents_SinkHelper) this.m_aEventSinkHelpers[index];
             // Only the first matching sink is removed, so a handler added twice needs removing
             // twice.
-            if (eventsSinkHelper.m_ClickDelegate != null && eventsSinkHelper.m_ClickDelegate.Equals((object) value))
+            if (eventsSinkHelper.m_ClickDelegate != null && eventsSinkHelper.m_ClickDelegate.Equals(value))
             {
-              this.m_aEventSinkHelpers.RemoveAt(index1);
+              this.m_aEventSinkHelpers.RemoveAt(index);
               this.m_ConnectionPoint.Unadvise(eventsSinkHelper.m_dwCookie);
               // count was read before RemoveAt, so 1 means the list is now empty and the
               // connection point is released.
               if (count <= 1)
               {
-                Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-                this.m_ConnectionPoint = (IConnectionPoint) null;
-                this.m_aEventSinkHelpers = (ArrayList) null;
-                break;
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
               }
               break;
             }
           }
-          while (++index1 < count);
+          while (++index < count);
         }
         finally
         {
@@ -136,11 +112,9 @@ namespace DwgThumbnailEvents
           if (this.m_ConnectionPoint == null)
             this.Init();
           _DDwgThumbnailEvents_SinkHelper sinkHelper = new _DDwgThumbnailEvents_SinkHelper();
-          int cookie = 0;
-          this.m_ConnectionPoint.Advise((object) sinkHelper, out cookie);
-          sinkHelper.m_dwCookie = cookie;
+          this.m_ConnectionPoint.Advise(sinkHelper, out sinkHelper.m_dwCookie);
           sinkHelper.m_DblClickDelegate = value;
-          this.m_aEventSinkHelpers.Add((object) sinkHelper);
+          this.m_aEventSinkHelpers.Add(sinkHelper);
         }
         finally
         {
@@ -155,31 +129,29 @@ namespace DwgThumbnailEvents
           if (this.m_aEventSinkHelpers == null)
             return;
           int count = this.m_aEventSinkHelpers.Count;
-          int index1 = 0;
+          int index = 0;
           if (0 >= count)
             return;
           do
           {
-            object obj1 = this.m_aEventSinkHelpers[index1];
-            _DDwgThumbnailEvents_SinkHelper eventsSinkHelper = (_DDwgThumbnailEvents_SinkHelper) obj1;
+            _DDwgThumbnailEvents_SinkHelper eventsSinkHelper = (_DDwgThumbnailEvents_SinkHelper) this.m_aEventSinkHelpers[index];
             // Matches only DblClick sinks; a Click sink holding the same delegate is left alone.
-            if (eventsSinkHelper.m_DblClickDelegate != null && eventsSinkHelper.m_DblClickDelegate.Equals((object) value))
+            if (eventsSinkHelper.m_DblClickDelegate != null && eventsSinkHelper.m_DblClickDelegate.Equals(value))
             {
-              this.m_aEventSinkHelpers.RemoveAt(index1);
+              this.m_aEventSinkHelpers.RemoveAt(index);
               this.m_ConnectionPoint.Unadvise(eventsSinkHelper.m_dwCookie);
               // Click and DblClick sinks share one list, so the point is released only when no
               // handler of either kind remains.
               if (count <= 1)
               {
-                Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-                this.m_ConnectionPoint = (IConnectionPoint) null;
-                this.m_aEventSinkHelpers = (ArrayList) null;
-                break;
+                Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                this.m_ConnectionPoint = null;
+                this.m_aEventSinkHelpers = null;
               }
               break;
             }
           }
-          while (++index1 < count);
+          while (++index < count);
         }
         finally
         {
@@ -192,8 +164,8 @@ namespace DwgThumbnailEvents
     {
       // Calls the Finalize method through reflection and then suppresses the finalizer, so cleanup
       // runs once.
-      typeof (object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke((object) this, (object[]) null);
-      GC.SuppressFinalize((object) this);
+      typeof (object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
+      GC.SuppressFinalize(this);
     }
   }
 }
