@@ -373,7 +373,7 @@ namespace AxDWGTHUMBNAILLib
             }
         }
 
-        public virtual void Refresh()
+        public new virtual void Refresh()
         {
             if (ocx == null)
             {
